@@ -22,6 +22,11 @@ namespace GasConverter
             NavigationMap.Add("Defaults/{Product}/{Action}", new Defaults());
             NavigationMap.Add("UOM/{Product}", new UOM());
             NavigationMap.Add("UOM/{Product}/{Action}", new UOM());
+            NavigationMap.Add("OtherUOM/{Product}", new OtherUOM());
+            NavigationMap.Add("OtherUOM/{Product}/{Validate}", new OtherUOM());
+            NavigationMap.Add("LngUOM", new LngUOM());
+            NavigationMap.Add("LngUOMValidate/{Validate}", new LngUOM());
+            NavigationMap.Add("Result/{Product}/{ConvertFrom}/{ConvertTo}/{EnteredValue}", new Result());
 
             NavigationMap.Add("AboutTab", new AboutTab());
             NavigationMap.Add("AboutTab/About", new About());

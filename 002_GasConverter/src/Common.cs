@@ -142,6 +142,9 @@ namespace GasConverter
 
 		public string GetResult (string product, int convertFrom, int convertTo, double convertValue = 1)
 		{
+			// LNG converts flow rates, with the session's LNG defaults as UOM does.
+			if (product == "LNG")
+				return GetResultLNG (convertFrom, convertTo, convertValue, iApp.Session.ContainsKey ("LNGDefaults") ? iApp.Session ["LNGDefaults"] as LNGDefaults : new LNGDefaults ());
 			// Product names are stored in upper case, so the name is upper-cased before the
 			// lookup.
 			return GetResultOther (product.ToUpper (), convertFrom, convertTo, convertValue);

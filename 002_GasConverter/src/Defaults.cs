@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using iFactr.Core.Actions;
 using iFactr.Core.Layers;
 using iFactr.Core.Forms;
 using iFactr.Core;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using iFactr.Core;
-using iFactr.Core.Configuration;
 using iFactr.Core.Layers;
 using iFactr.UI;
 using iFactr.Core.Controls;
