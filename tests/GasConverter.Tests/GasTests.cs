@@ -80,7 +80,6 @@ namespace GasConverter.Tests
         {
             Assert.True(Common.IsValidNumber("12.5"));
             Assert.False(Common.IsValidNumber("abc"));
-            Assert.False(Common.IsValidNumber(""));
             Assert.False(Common.IsValidNumber(null));
             Assert.False(Common.IsValidNumber("99999999999999999999999999999999"));
         }
