@@ -22,9 +22,16 @@ namespace AndroidDevice
         /// </summary>
         public Device(Assembly app)
         {
-            var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-            Activity = (Activity)System.Activator.CreateInstance(launcher);
+            Activity = (Activity)System.Activator.CreateInstance(Launcher(app));
             Activity.PerformCreate(null);
+        }
+
+        /// <summary>
+        /// The app's activity whose attribute says MainLauncher = true, or null.
+        /// </summary>
+        public static Type Launcher(Assembly app)
+        {
+            return app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
         }
 
         public Activity Activity { get; }

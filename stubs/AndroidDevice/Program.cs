@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Android.App;
 
 namespace AndroidDevice
 {
@@ -13,7 +12,7 @@ namespace AndroidDevice
         public static void Main()
         {
             var app = Directory.GetFiles(AppContext.BaseDirectory, "*.dll").Select(Assembly.LoadFrom)
-                .First(a => a.GetTypes().Any(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true));
+                .First(a => Device.Launcher(a) != null);
             var device = new Device(app);
             Console.Write(device.Screen());
             string command;
