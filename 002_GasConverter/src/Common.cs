@@ -133,10 +133,10 @@ namespace GasConverter
 
 		public bool ValidateInputNumeric (string inputString)
 		{
-			// Accepts an empty string, a bare ".", ".5", "12." and "12.345", and rejects a fourth
-			// decimal place, a sign or a separator. An empty match still has to be handled by the
-			// caller before parsing.
-			System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex ("^((\\.{0,1}\\d{0,3})|(\\d+\\.\\d{0,3}))?$");
+			// Accepts an empty string, a bare ".", ".5", "12.", "12.345" and whole numbers of any
+			// length, and rejects a fourth decimal place, a sign or a separator. An empty match still
+			// has to be handled by the caller before parsing.
+			System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex ("^((\\.{0,1}\\d{0,3})|(\\d+\\.{0,1}\\d{0,3}))?$");
 			return regex.IsMatch (inputString);
 		}
 

@@ -70,9 +70,9 @@ namespace GasConverter
         }
         else
         {
-          // Posted values are written into the session object even when Save failed validation, so
-          // the invalid text is redisplayed for the user to correct.
-          UOMs = iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
+          // A failed Save writes the posted values into a new object, so the invalid text is
+          // redisplayed for the user to correct while the session keeps its valid values.
+          UOMs = isValid && iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
 
             if (parameters.ContainsKey("LNGmolWeight"))
               UOMs.MWLNG = parameters["LNGmolWeight"];
@@ -89,9 +89,10 @@ namespace GasConverter
         #endregion
 
         #region Session 
-        // Storing the object on every load, Reset included, is what makes a reset last beyond this
-        // screen.
-        iApp.Session["LNGDefaults"] = UOMs;
+        // Storing the object on every load but a failed Save, Reset included, is what makes a
+        // reset last beyond this screen.
+        if (isValid)
+          iApp.Session["LNGDefaults"] = UOMs;
        
         #endregion
 

@@ -80,6 +80,53 @@ namespace GasConverter
             // Session-held defaults win over the built-in ones, so values edited earlier carry
             // into later conversions.
             var LNGdefaults = iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
+            // On phones the posted default values are checked and applied before the result is
+            // computed, so the LNG result uses the defaults that the screen shows.
+            if (isLNG && iFactr.Core.iApp.Factory.Target == MobileTarget.Phone)
+            {
+                if (validate)
+                {
+                    isValid = true;
+                    // Every default field must be posted on Validate; a missing key throws rather
+                    // than counting as invalid.
+                    if (!Common.IsValidNumber(parameters["LNGmolWeight"]))
+                        isValid = false;
+                    if (!Common.IsValidNumber(parameters["LNGlhv"]))
+                        isValid = false;
+                    if (!Common.IsValidNumber(parameters["Onstream"]))
+                        isValid = false;
+                    if (!Common.IsValidNumber(parameters["LNGdensity"]))
+                        isValid = false;
+                    if (!Common.IsValidNumber(parameters["DGE"]))
+                        isValid = false;
+                }
+                // Reset replaces the stored defaults with the built-in ones and ignores posted
+                // values.
+                if (reset)
+                    LNGdefaults = new LNGDefaults();
+                else
+                {
+                    LNGdefaults = isValid && iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
+                    // Only posted fields overwrite the stored defaults, so values not on the form
+                    // keep their earlier session value. Invalid posted values go into a new object,
+                    // so they are shown for correcting but never stored.
+                    if (parameters.ContainsKey("LNGmolWeight"))
+                        LNGdefaults.MWLNG = parameters["LNGmolWeight"];
+                    if (parameters.ContainsKey("LNGlhv"))
+                        LNGdefaults.LNGHV = parameters["LNGlhv"];
+                    if (parameters.ContainsKey("Onstream"))
+                        LNGdefaults.OnStream = parameters["Onstream"];
+                    if (parameters.ContainsKey("LNGdensity"))
+                        LNGdefaults.LNGDensity = parameters["LNGdensity"];
+                    if (parameters.ContainsKey("DGE"))
+                        LNGdefaults.DGE = parameters["DGE"];
+                }
+
+                // Stored before rendering when valid, so the fields below and the next request show
+                // the same values.
+                if (isValid)
+                    iApp.Session["LNGDefaults"] = LNGdefaults;
+            }
 
             Fieldset entervalues = new Fieldset();
             if (validate && !enteredValueIsValid)
@@ -137,8 +184,8 @@ namespace GasConverter
                     Convert.ToInt32(GetSelectedItemIndex(parameters["ConvertTo"])),
                     Convert.ToDouble(parameters["EnteredValue"]));
 
-            // isValid is still true at this point, so only validate and the entered value decide
-            // whether the LNG result is computed.
+            // On phones isValid holds the check of the posted defaults, so invalid defaults give no
+            // LNG result.
             if (validate && isValid)
             {
                 if (enteredValueIsValid)
@@ -165,46 +212,6 @@ namespace GasConverter
             // on a separate Defaults page reached through the menu below.
             if (isLNG && iFactr.Core.iApp.Factory.Target == MobileTarget.Phone)
             {
-                if (validate)
-                {
-                    isValid = true;
-                    // Every default field must be posted on Validate; a missing key throws rather
-                    // than counting as invalid.
-                    if (!Common.IsValidNumber(parameters["LNGmolWeight"]))
-                        isValid = false;
-                    if (!Common.IsValidNumber(parameters["LNGlhv"]))
-                        isValid = false;
-                    if (!Common.IsValidNumber(parameters["Onstream"]))
-                        isValid = false;
-                    if (!Common.IsValidNumber(parameters["LNGdensity"]))
-                        isValid = false;
-                    if (!Common.IsValidNumber(parameters["DGE"]))
-                        isValid = false;
-                }
-                // Reset replaces the stored defaults with the built-in ones and ignores posted
-                // values.
-                if (reset)
-                    LNGdefaults = new LNGDefaults();
-                else
-                {
-                    LNGdefaults = iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
-                    // Only posted fields overwrite the stored defaults, so values not on the form
-                    // keep their earlier session value.
-                    if (parameters.ContainsKey("LNGmolWeight"))
-                        LNGdefaults.MWLNG = parameters["LNGmolWeight"];
-                    if (parameters.ContainsKey("LNGlhv"))
-                        LNGdefaults.LNGHV = parameters["LNGlhv"];
-                    if (parameters.ContainsKey("Onstream"))
-                        LNGdefaults.OnStream = parameters["Onstream"];
-                    if (parameters.ContainsKey("LNGdensity"))
-                        LNGdefaults.LNGDensity = parameters["LNGdensity"];
-                    if (parameters.ContainsKey("DGE"))
-                        LNGdefaults.DGE = parameters["DGE"];
-                }
-
-                // Stored before rendering, so the fields below and the next request show the same
-                // values.
-                iApp.Session["LNGDefaults"] = LNGdefaults;
                 Fieldset defaultValues = new Fieldset() { Header = "Default Values" };
                 if (validate && !isValid)
                     defaultValues.Fields.Add(new LabelField("DefaultsError") { Label = "Please enter valid default values!" });

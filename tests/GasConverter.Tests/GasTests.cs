@@ -89,7 +89,7 @@ namespace GasConverter.Tests
         {
             var util = new utilities();
 
-            Assert.All(new[] { "", ".", ".5", "12.", "12.345" }, text => Assert.True(util.ValidateInputNumeric(text)));
+            Assert.All(new[] { "", ".", ".5", "12.", "12.345", "1000" }, text => Assert.True(util.ValidateInputNumeric(text)));
             Assert.All(new[] { "12.3456", "-1", "1,000", "1.2.3" }, text => Assert.False(util.ValidateInputNumeric(text)));
         }
     }
