@@ -54,6 +54,8 @@ namespace iFactr.Droid
 				// resource names omit the ".9.png" suffix.
 				if (filename.EndsWith(".9.png"))
 					filename = filename.Substring(0, filename.Length - 6);
+				else if (filename.Contains('.'))
+					filename = filename.Substring(0, filename.LastIndexOf('.'));
 
 				int idbyname = context.Resources.GetIdentifier(filename, "drawable", context.PackageName);
 				// GetIdentifier returns 0 when no such drawable exists; the view then falls back
