@@ -151,7 +151,7 @@ namespace GasConverter
 		}
 
 		/// <summary>
-		/// Converts an LNG flow by first reducing the input to a daily ton figure (CDay) and then
+		/// Converts an LNG flow by first reducing the input to an hourly ton figure (CDay) and then
 		/// expanding that to the target unit. The second switch mirrors the first, so a unit added
 		/// to one needs its inverse in the other. Unknown keys in either switch give 0.
 		/// </summary>
@@ -178,10 +178,10 @@ namespace GasConverter
 			var CDay = 0.0;
 
 			switch (convertFrom) {
-			case 10: // ton/hr
+			case 10: // ton/day
 				CDay = InValue / 24;
 				break;
-			case 11: // ton/day
+			case 11: // ton/hr
 				CDay = InValue * 1;
 				break;
 			case 12: // ton/year
@@ -239,10 +239,10 @@ namespace GasConverter
 			}
 			var ValueToConvert = 0.0;
 			switch (convertTo) {
-			case 10:    // ton/hr
+			case 10:    // ton/day
 				ValueToConvert = CDay * 24;
 				break;
-			case 11:    // ton/day
+			case 11:    // ton/hr
 				ValueToConvert = CDay * 1;
 				break;
 			case 12:    // ton/year
