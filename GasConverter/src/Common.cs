@@ -20,7 +20,7 @@ namespace GasConverter
 		public static Boolean IsValidNumber (string enteredvalue)
 		{
 			try {
-				decimal n = Convert.ToDecimal (enteredvalue.ToString ());
+				Convert.ToDecimal (enteredvalue.ToString ());
 				return true;
 			} catch {
 				return false;

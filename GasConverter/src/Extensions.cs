@@ -20,7 +20,7 @@ namespace GasConverter
             // throws, unlike Common.IsValidNumber, which returns false for these.
             try
             {
-                decimal n = System.Convert.ToDecimal(value.ToString());
+                System.Convert.ToDecimal(value.ToString());
                 return true;
             }
             catch (FormatException)

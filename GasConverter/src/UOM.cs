@@ -180,8 +180,8 @@ namespace GasConverter
             if (validate && enteredValueIsValid && !isLNG)
                 ResultValue = util.GetResultOther(
                     parameters["Product"].ToUpper(),
-                    Convert.ToInt32(GetSelectedItemIndex(parameters["ConvertFrom"])),
-                    Convert.ToInt32(GetSelectedItemIndex(parameters["ConvertTo"])),
+                    GetSelectedItemIndex(parameters["ConvertFrom"]),
+                    GetSelectedItemIndex(parameters["ConvertTo"]),
                     Convert.ToDouble(parameters["EnteredValue"]));
 
             // On phones isValid holds the check of the posted defaults, so invalid defaults give no
@@ -194,8 +194,8 @@ namespace GasConverter
                     {
                         
                         ResultValue = util.GetResultLNG(
-                            Convert.ToInt32(GetSelectedLNGItemIndex(parameters["ConvertFrom"])),
-                            Convert.ToInt32(GetSelectedLNGItemIndex(parameters["ConvertTo"])),
+                            GetSelectedLNGItemIndex(parameters["ConvertFrom"]),
+                            GetSelectedLNGItemIndex(parameters["ConvertTo"]),
                             Convert.ToDouble(parameters["EnteredValue"]),
                             LNGdefaults);
 
