@@ -37,8 +37,8 @@ namespace GasConverter
         bool isClear = action.Equals("Clear");
 
         bool isValid = true;
-        #region UOMs
-        LNGDefaults UOMs = iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
+        #region LNGdefaults
+        LNGDefaults LNGdefaults = iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
         #endregion
 
         // The route must supply Product; without it the indexer throws before anything is shown.
@@ -66,24 +66,24 @@ namespace GasConverter
         // constructor's defaults are shown.
         if (isReset)
         {
-          UOMs = new LNGDefaults();
+          LNGdefaults = new LNGDefaults();
         }
         else
         {
           // A failed Save writes the posted values into a new object, so the invalid text is
           // redisplayed for the user to correct while the session keeps its valid values.
-          UOMs = isValid && iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
+          LNGdefaults = isValid && iApp.Session.ContainsKey("LNGDefaults") ? iApp.Session["LNGDefaults"] as LNGDefaults : new LNGDefaults();
 
             if (parameters.ContainsKey("LNGmolWeight"))
-              UOMs.MWLNG = parameters["LNGmolWeight"];
+              LNGdefaults.MWLNG = parameters["LNGmolWeight"];
             if (parameters.ContainsKey("LNGlhv"))
-              UOMs.LNGHV = parameters["LNGlhv"];
+              LNGdefaults.LNGHV = parameters["LNGlhv"];
             if (parameters.ContainsKey("Onstream"))
-              UOMs.OnStream = parameters["Onstream"];
+              LNGdefaults.OnStream = parameters["Onstream"];
             if (parameters.ContainsKey("LNGdensity"))
-              UOMs.LNGDensity = parameters["LNGdensity"];
+              LNGdefaults.LNGDensity = parameters["LNGdensity"];
             if (parameters.ContainsKey("DGE"))
-              UOMs.DGE = parameters["DGE"];
+              LNGdefaults.DGE = parameters["DGE"];
 
         }
         #endregion
@@ -92,7 +92,7 @@ namespace GasConverter
         // Storing the object on every load but a failed Save, Reset included, is what makes a
         // reset last beyond this screen.
         if (isValid)
-          iApp.Session["LNGDefaults"] = UOMs;
+          iApp.Session["LNGDefaults"] = LNGdefaults;
        
         #endregion
 
@@ -110,14 +110,14 @@ namespace GasConverter
                     DefaultValues.Fields.Add(new NumericField("LNGmolWeight")
                     {
                         Label = "LNG mol weight",
-                        Text = UOMs.MWLNG.ToString()
+                        Text = LNGdefaults.MWLNG.ToString()
                     });
 
                     
                     DefaultValues.Fields.Add(new NumericField("Onstream")
                     {
                         Label = "Onstream, days/year",
-                        Text = UOMs.OnStream.ToString()
+                        Text = LNGdefaults.OnStream.ToString()
                     });
 
                 
@@ -125,7 +125,7 @@ namespace GasConverter
                     DefaultValues.Fields.Add(new NumericField("LNGdensity")
                     {
                         Label = "LNG density, lb/ft3",
-                        Text = UOMs.LNGDensity.ToString()
+                        Text = LNGdefaults.LNGDensity.ToString()
                     }
 
                     );
@@ -134,7 +134,7 @@ namespace GasConverter
                     DefaultValues.Fields.Add(new NumericField("LNGlhv")
                     {
                         Label = "LNG LHV, Btu/SCF",
-                        Text = UOMs.LNGHV.ToString()
+                        Text = LNGdefaults.LNGHV.ToString()
                     }
 
                     );
@@ -142,7 +142,7 @@ namespace GasConverter
                 DefaultValues.Fields.Add(new NumericField("DGE")
                     {
                         Label = "DGE, Btu/gal",
-                        Text = UOMs.DGE.ToString()
+                        Text = LNGdefaults.DGE.ToString()
                     }
 
                     );
