@@ -37,7 +37,7 @@ namespace iFactr.Droid
 			DialogListView rootView = new DialogListView(context)
 			{
 				CacheColorHint = cacheColor,
-				LayoutParameters = new FrameLayout.LayoutParams(-1, -1),
+				LayoutParameters = new FrameLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent),
 				DescendantFocusability = DescendantFocusability.AfterDescendants,
 				Divider = new ColorDrawable(new Color(0x2F2F2F00)),
 				DividerHeight = 2
