@@ -97,18 +97,18 @@ namespace iFactr.Droid
 			if (DroidFactory.Instance.IsBusy)
 				return;
 
-			var ted = (sender as ButtonElement).Tag as SubmitButtonTagData;
-			if (ted == null)
+			var tagData = (sender as ButtonElement).Tag as SubmitButtonTagData;
+			if (tagData == null)
 				return;
 
-			var submitButton = (from b in ted.FormLayer.ActionButtons where b.Action == Core.Controls.Button.ActionType.Submit select b).FirstOrDefault();
+			var submitButton = (from b in tagData.FormLayer.ActionButtons where b.Action == Core.Controls.Button.ActionType.Submit select b).FirstOrDefault();
 			if (submitButton == null)
 				return;
 
-			var imm = (InputMethodManager)ted.DialogListView.Context.GetSystemService(Context.InputMethodService);
+			var imm = (InputMethodManager)tagData.DialogListView.Context.GetSystemService(Context.InputMethodService);
 			// The soft keyboard is hidden before submitting so it does not stay over a dialog or
 			// the next screen.
-			imm.HideSoftInputFromWindow(ted.DialogListView.WindowToken, 0);
+			imm.HideSoftInputFromWindow(tagData.DialogListView.WindowToken, 0);
 
 			switch (submitButton.Action)
 			{
@@ -116,7 +116,7 @@ namespace iFactr.Droid
 				case Core.Controls.Button.ActionType.Custom:
 					break;
 				default:
-					SubmitFormData(ted.DialogListView.Context, ted.FormLayer, submitButton);
+					SubmitFormData(tagData.DialogListView.Context, tagData.FormLayer, submitButton);
 					break;
 			}
 		}
