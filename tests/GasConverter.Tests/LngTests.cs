@@ -59,7 +59,7 @@ namespace GasConverter.Tests
         }
 
         [Fact]
-        public void FlowRulesGoThroughTonsPerDayWithTheDefaults()
+        public void FlowRulesGoThroughTonsPerHourWithTheDefaults()
         {
             var util = new utilities();
             var defaults = new LNGDefaults();
